@@ -1,5 +1,3 @@
-using O.BizControl.GridControls.StatView;
-
 namespace O.Menu.Manage.StopMarketManagement
 {
     /// <summary>

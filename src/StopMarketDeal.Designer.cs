@@ -33,6 +33,7 @@ namespace O.Menu.Manage.StopMarketManagement
             this.oLabelSHStatus = new O.BizControl.BaseControl.OLabel();
             this.oLabelSZStatus = new O.BizControl.BaseControl.OLabel();
             this.oFlatButtonH28Message = new O.BizControl.BaseControl.OFlatButtonH28();
+            this.oFlatButtonH28Refresh = new O.BizControl.BaseControl.OFlatButtonH28();
             this.oFlatButtonH28Trade = new O.BizControl.BaseControl.OFlatButtonH28();
             this.oFlatButtonH28Cancel = new O.BizControl.BaseControl.OFlatButtonH28();
             this.oFlatButtonH28Deal = new O.BizControl.BaseControl.OFlatButtonH28();
@@ -51,6 +52,7 @@ namespace O.Menu.Manage.StopMarketManagement
             this.oPanel1.Controls.Add(this.oLabelSHStatus);
             this.oPanel1.Controls.Add(this.oLabelSZStatus);
             this.oPanel1.Controls.Add(this.oFlatButtonH28Message);
+            this.oPanel1.Controls.Add(this.oFlatButtonH28Refresh);
             this.oPanel1.Controls.Add(this.oFlatButtonH28Trade);
             this.oPanel1.Controls.Add(this.oFlatButtonH28Cancel);
             this.oPanel1.Controls.Add(this.oFlatButtonH28Deal);
@@ -92,6 +94,16 @@ namespace O.Menu.Manage.StopMarketManagement
             this.oFlatButtonH28Message.TabIndex = 5;
             this.oFlatButtonH28Message.Text = "推送消息";
             this.oFlatButtonH28Message.Click += new System.EventHandler(this.oFlatButtonH28Message_Click);
+            // 
+            // oFlatButtonH28Refresh
+            // 
+            this.oFlatButtonH28Refresh.EButtonType = O.BizControl.BaseControl.EButtonTypeH28.Common;
+            this.oFlatButtonH28Refresh.Location = new System.Drawing.Point(784, 14);
+            this.oFlatButtonH28Refresh.Name = "oFlatButtonH28Refresh";
+            this.oFlatButtonH28Refresh.Size = new System.Drawing.Size(76, 28);
+            this.oFlatButtonH28Refresh.TabIndex = 8;
+            this.oFlatButtonH28Refresh.Text = "刷新";
+            this.oFlatButtonH28Refresh.Click += new System.EventHandler(this.oFlatButtonH28Refresh_Click);
             // 
             // oFlatButtonH28Trade
             // 
@@ -186,6 +198,7 @@ namespace O.Menu.Manage.StopMarketManagement
 
         private BizControl.BaseControl.OPanel oPanel1;
         private O.BizControl.BaseControl.OFlatButtonH28 oFlatButtonH28Message;
+        private O.BizControl.BaseControl.OFlatButtonH28 oFlatButtonH28Refresh;
         private O.BizControl.BaseControl.OFlatButtonH28 oFlatButtonH28Trade;
         private O.BizControl.BaseControl.OFlatButtonH28 oFlatButtonH28Cancel;
         private O.BizControl.BaseControl.OFlatButtonH28 oFlatButtonH28Deal;
