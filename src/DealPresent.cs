@@ -160,7 +160,7 @@ namespace O.Menu.Manage.StopMarketManagement
                     if (output.JyOsecurepotddealghhgregister == null || output.JyOsecurepotddealghhgregister.Count <= 0)
                     {
                         // An empty reply still calls SelectCall with an empty list, so the grid is
-                        // cleared. QueryPresent returns without calling the view in the same case.
+                        // cleared. QueryPresent does the same.
                         if (context.NeedStop)
                         {
                             return;
@@ -237,6 +237,15 @@ namespace O.Menu.Manage.StopMarketManagement
             try
             {
                 LSOUTPUT_回购_交易市场停市标志查询 output = this._service.QueryStopMaketFlag();
+                if (output.ErrorNo != 0)
+                {
+                    if (context.NeedStop)
+                    {
+                        return;
+                    }
+                    this._Async.CallView(this._view.ShowError, output.ErrorInfo);
+                    return;
+                }
                 // new char() is '\0', so a market absent from the reply is reported as '\0'.
                 char exMarketStatus = new char();
                 char shMarketStatus = new char();

@@ -42,9 +42,9 @@ namespace O.Menu.Manage.StopMarketManagement
         /// </summary>
         private void btnOk_Click(object sender, System.EventArgs e)
         {
-            // Each click builds a new tooltip bound to the memo. It is shown only when the blank
-            // check below fails.
-            this.toolTip = new OToolTipEx();
+            // The first click builds the tooltip bound to the memo; later clicks reuse it. It is
+            // shown only when the blank check below fails.
+            this.toolTip = this.toolTip ?? new OToolTipEx();
             this.toolTip.TipText = "请输入市场停市消息";
             this.toolTip.TargetControl = this.oMemoEdit1;
             this.toolTip.TimeSpan = 2;

@@ -53,10 +53,15 @@ namespace O.Menu.Manage.StopMarketManagement
                 // text to the view instead.
                 if (output.ErrorNo == 0)
                 {
-                    // With no rows the method returns without calling the view, so the grid keeps
-                    // what it showed before. DealPresent sends an empty list in the same case.
+                    // With no rows the view still gets the empty list, so the grid is cleared, as
+                    // DealPresent does in the same case.
                     if (output.JyOmarketstopenablequery == null || output.JyOmarketstopenablequery.Count <= 0)
                     {
+                        if (context.NeedStop)
+                        {
+                            return;
+                        }
+                        this._Async.CallView(this._view.SelectCall, result);
                         return;
                     }
 

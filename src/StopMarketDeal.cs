@@ -452,7 +452,9 @@ namespace O.Menu.Manage.StopMarketManagement
                 this._isConfirmBtn = false;
             }
 
-            return stopMarketPushMessage.getMessage();
+            string message = stopMarketPushMessage.getMessage();
+            stopMarketPushMessage.Dispose();
+            return message;
         }
         /// <summary>
         /// 刷新数据

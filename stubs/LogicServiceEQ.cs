@@ -46,11 +46,12 @@ namespace O.Common.LogicServiceEQ
         public LogicService<LSINPUT_回购_停市可用报表查询, LSOUTPUT_回购_停市可用报表查询> LS_回购_停市可用报表查询 { get; private set; }
 
         /// <summary>
-        /// Market 0 means all markets; any other number must be a market held here.
+        /// Market 0 means all markets and needs at least one held here; any other number must be a
+        /// market held here.
         /// </summary>
         private bool IsKnown(int marketNo, LSOUTPUT output)
         {
-            if (marketNo == 0 || this._markets.Any(m => m.MarketNo == marketNo))
+            if (marketNo == 0 ? this._markets.Any() : this._markets.Any(m => m.MarketNo == marketNo))
             {
                 return true;
             }

@@ -221,6 +221,11 @@ public class ScreenTests : IDisposable
         Find<CheckBox>(screen, "oCheckBoxSZ").CheckState = CheckState.Checked;
 
         WaitFor(() => _boxes.Contains("错误:交易市场2不存在"));
+
+        Register(new LSControllerEQ(Markets(), new List<jy_osecurepohgregister_out>(), new List<jy_omarketstopenablequery>()));
+        _window.Controls.Add(new StopMarketDeal());
+
+        WaitFor(() => _boxes.Count(b => b == "错误:交易市场0不存在") == 2);
     }
 
     [Fact]
