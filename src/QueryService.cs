@@ -17,18 +17,17 @@ namespace O.Menu.Manage.StopMarketManagement
         {
             try
             {
-                LSINPUT_回购_停市可用报表查询 Input = new LSINPUT_回购_停市可用报表查询();
+                LSINPUT_回购_停市可用报表查询 input = new LSINPUT_回购_停市可用报表查询();
                 // Market number 0 is sent as a fixed value for every query.
-                Input.MarketNo = 0;
-                LSINPUT_回购_停市可用报表查询 input = Input;
-                LSOUTPUT_回购_停市可用报表查询 lsoutputQualifiedInvestorQuery = GContext.Get<LSControllerEQ>().LS_回购_停市可用报表查询.Call(input, -1);
-                return lsoutputQualifiedInvestorQuery;
+                input.MarketNo = 0;
+                LSOUTPUT_回购_停市可用报表查询 output = GContext.Get<LSControllerEQ>().LS_回购_停市可用报表查询.Call(input, -1);
+                return output;
             }
-            catch (Exception E)
+            catch (Exception ex)
             {
                 // Any failure is rethrown with this message, keeping the original error as the
                 // inner exception.
-                throw new Exception("停返市可用报表查询异常！", E);
+                throw new Exception("停返市可用报表查询异常！", ex);
             }
 
         }
