@@ -10,9 +10,9 @@ namespace O.Menu.Manage.StopMarketManagement
     internal interface IDealPanelPresent
     {
         void FailHandle(Exception exception);
-        void SelectCall(List<DealViewModel> reasult);
+        void SelectCall(List<DealViewModel> result);
         void ShowError(string errorInfo);
-        void ShowSuccess(string errorInfo);
+        void ShowSuccess(string successInfo);
         void QueryMarketStatusCall(char[] marketStatus);
     }
 }

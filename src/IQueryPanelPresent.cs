@@ -9,7 +9,7 @@ namespace O.Menu.Manage.StopMarketManagement
     internal interface IQueryPanelPresent
     {
         void FailHandle(Exception exception);
-        void SelectCall(List<QueryViewModel> reasult);       
+        void SelectCall(List<QueryViewModel> result);       
         void ShowError(string errorInfo);
     }
 
