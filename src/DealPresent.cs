@@ -115,13 +115,12 @@ namespace O.Menu.Manage.StopMarketManagement
                 LSOUTPUT_回购_市场停市消息提醒 output = _service.StopMarketMessage(message);
                 if (output.ErrorNo == 0)
                 {
-                    // Named message2 because message is already the parameter name in this scope.
-                    string message2 = "操作成功！公告停市信息成功";
+                    string successMessage = "操作成功！公告停市信息成功";
                     if (context.NeedStop)
                     {
                         return;
                     }
-                    this._Async.CallView(this._view.ShowSuccess, message2);
+                    this._Async.CallView(this._view.ShowSuccess, successMessage);
                 }
                 else
                 {
@@ -169,31 +168,31 @@ namespace O.Menu.Manage.StopMarketManagement
                         return;
                     }
                     DealViewModel deal;
-                    foreach (jy_osecurepohgregister_out out1 in output.JyOsecurepotddealghhgregister)
+                    foreach (jy_osecurepohgregister_out record in output.JyOsecurepotddealghhgregister)
                     {
                         deal = new DealViewModel();
-                        deal.ActualDaysSpent = out1.UseDays;
-                        deal.AssetId = out1.AssetId;
-                        deal.AssetName = out1.AssetName;
-                        deal.CompanyId = out1.CompanyId;
-                        deal.CompanyName = out1.CompanyName;
-                        deal.CashId = out1.CapitalAccountNo;
+                        deal.ActualDaysSpent = record.UseDays;
+                        deal.AssetId = record.AssetId;
+                        deal.AssetName = record.AssetName;
+                        deal.CompanyId = record.CompanyId;
+                        deal.CompanyName = record.CompanyName;
+                        deal.CashId = record.CapitalAccountNo;
                         // Dates are shown as eight-digit yyyyMMdd text with no separators.
-                        deal.DeliveryDate = out1.SettleDate.ToString("yyyyMMdd");
+                        deal.DeliveryDate = record.SettleDate.ToString("yyyyMMdd");
                         // Direction and market codes are turned into display names through the
                         // cached dictionary, looked up by the code's string form.
                         deal.EntrustDirection = GContext.Get<IClientCacheReader>().Dictionary.GetPK(
-                            610403, out1.EntrustDirection.ToString(), false).SubDicName;
-                        deal.FundId = out1.FundId;
-                        deal.FundName = out1.FundName;
-                        deal.GHDate = out1.OriginalGhDate.ToString("yyyyMMdd");
-                        deal.GHNewDate = out1.ActualGhDate.ToString("yyyyMMdd");
-                        deal.HGBalance = out1.DealBalance;
-                        deal.HGCode = out1.ReportCode;
-                        deal.HGDate = out1.OriginalHgDate.ToString("yyyyMMdd");
-                        deal.HGNewDate = out1.HgDealDate.ToString("yyyyMMdd");
-                        deal.HGRate = out1.DealPrice;
-                        deal.Market = GContext.Get<IClientCacheReader>().Dictionary.GetPK(610400, out1.MarketNo.ToString(), false).SubDicName;
+                            610403, record.EntrustDirection.ToString(), false).SubDicName;
+                        deal.FundId = record.FundId;
+                        deal.FundName = record.FundName;
+                        deal.GHDate = record.OriginalGhDate.ToString("yyyyMMdd");
+                        deal.GHNewDate = record.ActualGhDate.ToString("yyyyMMdd");
+                        deal.HGBalance = record.DealBalance;
+                        deal.HGCode = record.ReportCode;
+                        deal.HGDate = record.OriginalHgDate.ToString("yyyyMMdd");
+                        deal.HGNewDate = record.HgDealDate.ToString("yyyyMMdd");
+                        deal.HGRate = record.DealPrice;
+                        deal.Market = GContext.Get<IClientCacheReader>().Dictionary.GetPK(610400, record.MarketNo.ToString(), false).SubDicName;
                         result.Add(deal);
                     }
                     if (context.NeedStop)
@@ -236,7 +235,7 @@ namespace O.Menu.Manage.StopMarketManagement
         {
             try
             {
-                LSOUTPUT_回购_交易市场停市标志查询 output = this._service.QueryStopMaketFlag();
+                LSOUTPUT_回购_交易市场停市标志查询 output = this._service.QueryStopMarketFlag();
                 if (output.ErrorNo != 0)
                 {
                     if (context.NeedStop)
@@ -247,30 +246,28 @@ namespace O.Menu.Manage.StopMarketManagement
                     return;
                 }
                 // new char() is '\0', so a market absent from the reply is reported as '\0'.
-                char exMarketStatus = new char();
                 char shMarketStatus = new char();
+                char szMarketStatus = new char();
                 foreach (pub_omarketinfo info in output.PubOmarketinfo)
                 {
                     // Only market numbers 1 and 2 are kept and any other is ignored. If a number
                     // appears twice, the later entry wins.
                     if (info.MarketNo == 1)
                     {
-                        exMarketStatus = info.MarketStopFlag;
+                        shMarketStatus = info.MarketStopFlag;
                     }
                     else if (info.MarketNo == 2)
                     {
-                        shMarketStatus = info.MarketStopFlag;
+                        szMarketStatus = info.MarketStopFlag;
                     }
                 }
+                // Order is fixed: index 0 holds market 1's flag and index 1 holds market 2's.
+                char[] result = new char[] { shMarketStatus, szMarketStatus };
+                if (context.NeedStop)
                 {
-                    // Order is fixed: index 0 holds market 1's flag and index 1 holds market 2's.
-                    char[] result = new char[] { exMarketStatus, shMarketStatus };
-                    if (context.NeedStop)
-                    {
-                        return;
-                    }
-                    this._Async.CallView(this._view.QueryMarketStatusCall, result);
+                    return;
                 }
+                this._Async.CallView(this._view.QueryMarketStatusCall, result);
 
             }
             catch (System.Exception)

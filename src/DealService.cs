@@ -83,7 +83,7 @@ namespace O.Menu.Manage.StopMarketManagement
         /// 交易市场停市标志查询
         /// </summary>
         /// <returns>查询结果</returns>
-        public LSOUTPUT_回购_交易市场停市标志查询 QueryStopMaketFlag()
+        public LSOUTPUT_回购_交易市场停市标志查询 QueryStopMarketFlag()
         {
             try
             {

@@ -47,7 +47,7 @@ namespace O.Menu.Manage.StopMarketManagement
         {
             try
             {
-                System.Collections.Generic.List<QueryViewModel> result = new System.Collections.Generic.List<QueryViewModel>();
+                List<QueryViewModel> result = new List<QueryViewModel>();
                 LSOUTPUT_回购_停市可用报表查询 output = _service.SelectResult();             
                 // Only ErrorNo 0 counts as success. Any other value sends the server's ErrorInfo
                 // text to the view instead.
@@ -66,24 +66,24 @@ namespace O.Menu.Manage.StopMarketManagement
                     }
 
                     QueryViewModel query;
-                    foreach (jy_omarketstopenablequery out1 in output.JyOmarketstopenablequery)
+                    foreach (jy_omarketstopenablequery record in output.JyOmarketstopenablequery)
                     {
                         query = new QueryViewModel();
-                        query.CashId = out1.CapitalAccountNo;
-                        query.CompanyName = out1.CompanyName;
-                        query.MaturedRepurchase = out1.DealBalanceJys;
-                        query.MaturedReverseRepurchase = out1.DealBalance;
-                        query.ReachRepurchase = out1.ItTotalDealBalance;
-                        query.ReachReverseRepurchase = out1.TotalDealBalance;
-                        query.T0InsAvailable = out1.T0CashAvailableValue;
-                        query.T0TradeAvailable = out1.CashAvailableValue;
-                        query.T1InsAvailable = out1.T1EnableBalance;
-                        query.T1TradeAvailable = out1.T1CashAvailableValue;
-                        query.AssetId = out1.AssetId;
-                        query.AssetName = out1.AssetName;
-                        query.CompanyId = out1.CompanyId;
-                        query.FundId = out1.FundId;
-                        query.FundName = out1.FundName;
+                        query.CashId = record.CapitalAccountNo;
+                        query.CompanyName = record.CompanyName;
+                        query.MaturedRepurchase = record.DealBalanceJys;
+                        query.MaturedReverseRepurchase = record.DealBalance;
+                        query.ReachRepurchase = record.ItTotalDealBalance;
+                        query.ReachReverseRepurchase = record.TotalDealBalance;
+                        query.T0InsAvailable = record.T0CashAvailableValue;
+                        query.T0TradeAvailable = record.CashAvailableValue;
+                        query.T1InsAvailable = record.T1EnableBalance;
+                        query.T1TradeAvailable = record.T1CashAvailableValue;
+                        query.AssetId = record.AssetId;
+                        query.AssetName = record.AssetName;
+                        query.CompanyId = record.CompanyId;
+                        query.FundId = record.FundId;
+                        query.FundName = record.FundName;
                         result.Add(query);
                     }
                     // NeedStop is checked after the rows are built and before the view call, so a
