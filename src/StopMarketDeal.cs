@@ -146,8 +146,8 @@ namespace O.Menu.Manage.StopMarketManagement
                 _marketStatusSH = marketStatus[0];
                 _marketStatusSZ = marketStatus[1];
 
-                this.oLabelSHStatus.Text = converMarketStatus(_marketStatusSH);
-                this.oLabelSZStatus.Text = converMarketStatus(_marketStatusSZ);
+                this.oLabelSHStatus.Text = convertMarketStatus(_marketStatusSH);
+                this.oLabelSZStatus.Text = convertMarketStatus(_marketStatusSZ);
             }
             catch (Exception)
             {
@@ -159,7 +159,7 @@ namespace O.Menu.Manage.StopMarketManagement
         /// </summary>
         /// <param name="marketFlag">市场状态</param>
         /// <returns>状态字符串</returns>
-        private string converMarketStatus(char marketFlag)
+        private string convertMarketStatus(char marketFlag)
         {
             string _statusStr = "";
             //状态标志
@@ -196,7 +196,6 @@ namespace O.Menu.Manage.StopMarketManagement
         /// </summary>
         private int AdvanceProcess()
         {
-            int _markettemp = 0;
             if (_marketNo == 0)
             {
                 OMsgBoxUtility.ShowTips(FindForm(), "请选择一个市场进行停市处理", true);
@@ -204,8 +203,7 @@ namespace O.Menu.Manage.StopMarketManagement
             }
             else if (_marketNo == 1 || _marketNo == 2)
             {
-                _markettemp = _marketNo;
-                return _markettemp;
+                return _marketNo;
             }
             else
             {
@@ -223,14 +221,14 @@ namespace O.Menu.Manage.StopMarketManagement
         {
             bool _bvalue = false;
             // The checks read the status label texts, not the stored status chars, so they depend
-            // on the exact strings produced by converMarketStatus. An unknown flag shows an empty
+            // on the exact strings produced by convertMarketStatus. An unknown flag shows an empty
             // label and never matches "停市成功".
             string _shStatus = this.oLabelSHStatus.Text;
             string _szStatus = this.oLabelSZStatus.Text;
             // '0' halts, '1' cancels all orders and '2' reopens; the same chars are passed to
             // AsyncStopMarketDeal. Returns true when the action is refused, after a tip has been
             // shown.
-            if (operatorFlag == '0')
+            if (operatorFlag == Const.CNS_停市处理)
             {
                 //全停
                 if (_shStatus == "停市成功" && _szStatus == "停市成功")
@@ -249,7 +247,7 @@ namespace O.Menu.Manage.StopMarketManagement
                     _bvalue = true;
                 }
             }
-            else if (operatorFlag == '1')
+            else if (operatorFlag == Const.CNS_取消停市)
             {
                 //全撤
                 if ((_shStatus == "正常" || _shStatus == "全部开市")
@@ -271,7 +269,7 @@ namespace O.Menu.Manage.StopMarketManagement
                     _bvalue = true;
                 }
             }
-            else if (operatorFlag == '2')
+            else if (operatorFlag == Const.CNS_恢复交易)
             {
                 //全开
                 if (_shStatus != "停市成功" && _szStatus != "停市成功")
@@ -310,7 +308,7 @@ namespace O.Menu.Manage.StopMarketManagement
                     return;
                 }
 
-                if (showTip('0'))
+                if (showTip(Const.CNS_停市处理))
                 {
                     return;
                 }
@@ -321,7 +319,7 @@ namespace O.Menu.Manage.StopMarketManagement
                 // untouched.
                 if (OMsgBoxUtility.ShowConfirmYesNo(this.FindForm(), String.Format("{0}{1}{2}", "确定要对", _marketStr, "进行停市处理吗？")))
                 {
-                    _present.AsyncStopMarketDeal(_marketValue, '0');
+                    _present.AsyncStopMarketDeal(_marketValue, Const.CNS_停市处理);
                 }
             }
             catch (Exception)
@@ -348,14 +346,14 @@ namespace O.Menu.Manage.StopMarketManagement
                     return;
                 }
 
-                if (showTip('1'))
+                if (showTip(Const.CNS_取消停市))
                 {
                     return;
                 }
                 _marketStr = GContext.Get<IClientCacheReader>().Market.GetPK(_marketValue).MarketName;
                 if (OMsgBoxUtility.ShowConfirmYesNo(this.FindForm(), String.Format("{0}{1}{2}", "确定要对", _marketStr, "进行全撤处理吗？")))
                 {
-                    _present.AsyncStopMarketDeal(_marketValue, '1');
+                    _present.AsyncStopMarketDeal(_marketValue, Const.CNS_取消停市);
                 }
             }
             catch (Exception)
@@ -382,14 +380,14 @@ namespace O.Menu.Manage.StopMarketManagement
                     return;
                 }
 
-                if (showTip('2'))
+                if (showTip(Const.CNS_恢复交易))
                 {
                     return;
                 }
                 _marketStr = GContext.Get<IClientCacheReader>().Market.GetPK(_marketValue).MarketName;
                 if (OMsgBoxUtility.ShowConfirmYesNo(this.FindForm(), String.Format("{0}{1}{2}", "确定要对", _marketStr, "进行全部开市处理吗？")))
                 {
-                    _present.AsyncStopMarketDeal(_marketValue, '2');
+                    _present.AsyncStopMarketDeal(_marketValue, Const.CNS_恢复交易);
                 }
             }
             catch (Exception)
