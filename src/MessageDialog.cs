@@ -34,7 +34,7 @@ namespace O.Menu.Manage.StopMarketManagement
         {
             // Returns the text as typed. The blank check in btnOk_Click trims the text, but this
             // does not.
-            return this.oMemoEdit1.Text.ToString();
+            return this.oMemoEdit1.Text;
         }
 
         /// <summary>
